@@ -81,9 +81,9 @@ namespace ImportadorDadosD3
             enderecoCobranca.cidade = Utilidades.LerString(linhaArquivo, 267, 11).Replace("'", string.Empty);
             enderecoCobranca.cep = Utilidades.LerString(linhaArquivo, 278, 8);
             enderecoCobranca.uf = Utilidades.LerString(linhaArquivo, 286, 2);
-            // The billing address is dropped only when its street came back null. In that case all
+            // The billing address is dropped only when its street came back blank. In that case all
             // eight billing columns are written as null.
-            if (enderecoCobranca.endereco == null) enderecoCobranca = null;
+            if (enderecoCobranca.endereco.Length == 0) enderecoCobranca = null;
         }
 
         /// <summary>

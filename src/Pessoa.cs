@@ -29,7 +29,7 @@ namespace ImportadorDadosD3
 		{
 			// Only the name is required; every other field may be null and goes through StrSql as
 			// is.
-			if (this.descricao == null) throw new InvalidOperationException("Campo obrigatório: nome");
+			if (string.IsNullOrEmpty(this.descricao)) throw new InvalidOperationException("Campo obrigatório: nome");
 			StringBuilder s = new StringBuilder();
 			s.Append("insert pessoa ");
 			s.Append("(Nome, cnp, Tipo, inscrmunicipal, inscrestadual, carteiraidentidade,");

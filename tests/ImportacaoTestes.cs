@@ -71,8 +71,8 @@ namespace Testes
                 LeituraTestes.Linha(328, 0, "01", 2, "000002", 8, "12345678000199", 24, "Cliente Dois", 154, "CAMPINAS", 174, "SP") });
 
             Assert.Equal("2 clientes importados", form.ImportarClientes(arquivo));
-            Assert.Equal(new[] { "CLIENTE UM|Cliente Um|F|000001|1|1|Rua Cobranca|2|2|1|1", "CLIENTE DOIS|Cliente Dois|J|000002|3|1||||1|0" },
-                Consultar("select p.Nome, p.razaosocial, p.Tipo, c.CodigoCliente, e.Cidade, e.EstadoEndereco, c.logradourocobrancavelho, " +
+            Assert.Equal(new[] { "CLIENTE UM|Cliente Um|F|000001|1|1|Rua Cobranca|2|2|1|1", "CLIENTE DOIS|Cliente Dois|J|000002|3|1|null|||1|0" },
+                Consultar("select p.Nome, p.razaosocial, p.Tipo, c.CodigoCliente, e.Cidade, e.EstadoEndereco, ifnull(c.logradourocobrancavelho, 'null'), " +
                     "c.cidadecobrancavelho, c.estadocobrancavelho, c.DataCadastro = curdate(), c.icmcliente " +
                     "from cliente c join pessoa p on p.id = c.PessoaCliente join endereco e on e.id = p.EnderecoPessoa order by c.id"));
             Assert.Equal(new[] { "Joao|41|32220000|000001", "Maria|41|32220000|000001" },
@@ -117,6 +117,9 @@ namespace Testes
 
             Assert.StartsWith("Linha 4: Linha inválida para contato", form.ImportarClientes(arquivo));
             Assert.Equal(new[] { "0|0|0" }, Consultar("select (select count(*) from endereco), (select count(*) from pessoa), (select count(*) from contacliente)"));
+
+            File.WriteAllLines(arquivo, new[] { LeituraTestes.Linha(328, 0, "01", 2, "000003") });
+            Assert.Equal("Linha 1: Campo obrigatório: nome", form.ImportarClientes(arquivo));
         }
 
         [Fact]
