@@ -27,7 +27,7 @@ namespace ImportadorDadosD3
         public bool cobrarjuros = false;
         public bool cobrancaduvidosa = false;
 
-        #region IArquivoSql Members
+        #region Pessoa Members
 
         //A       Código Cliente(6)      colunas: 02~07
         //B       CNPJ/CPF(16)           colunas: 08~23

@@ -21,7 +21,7 @@ namespace ImportadorDadosD3
         public string tipoApropriacao = null;
         public string impostosnafonte;
 
-        #region IArquivoSql Members
+        #region Pessoa Members
 
         public override void Ler(string linhaArquivo, string numero)
         {
